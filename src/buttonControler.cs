@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class buttonControler : MonoBehaviour
+{
+	public GameObject usunReklamy;
+}
