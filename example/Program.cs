@@ -16,6 +16,8 @@ public static class Program
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Scenes.Register();
 		SceneManager.LoadScene("splash");
+		Host.Run(0.05);
+		PrintScreen();
 		while (Host.scene != "menu") {
 			Host.Run(1);
 		}

@@ -90,7 +90,7 @@ namespace UnityEngine
 		{
 			if (url.StartsWith("http://") || url.StartsWith("https://")) {
 				request = Task.Run(async () => {
-					using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) }) {
+					using (HttpClient client = new HttpClient()) {
 						return await client.GetByteArrayAsync(url);
 					}
 				});
