@@ -196,7 +196,7 @@ public class gameControler : MonoBehaviour
 		{
 			name = y.Name;
 			subs = y.Subs;
-			// Categories store a literal backslash-n, which is turned into a real line break.
+			// A literal backslash-n in Categories becomes a real line break; the seed rows hold real ones.
 			specialization = y.Categories.Replace("\\n", "\n");
 		}
 
@@ -318,7 +318,7 @@ public class gameControler : MonoBehaviour
 	void Update()
 	{
 		if(startGenerate) {
-			// Random values have 5 to 8 digits, so formattedText can always format them.
+			// Random values have 5 to 7 digits, so formattedText can always format them.
 			int rand = Random.Range(10000, 10000000);
 			actualSubNoText.text = formattedText(rand.ToString());
 		}  
