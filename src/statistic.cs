@@ -14,7 +14,7 @@ public class statistic : MonoBehaviour {
 	public List<int> scoresList = new List<int>();
 	public List<string> modesList = new List<string>();
 	private List<GameObject> pointsList = new List<GameObject>();
-	List<Vector2> l = new List<Vector2> ();
+	List<Vector2> outline = new List<Vector2> ();
 
 	public GameObject backgroundGraph;
 	public Text firstYTName;
@@ -80,17 +80,17 @@ public class statistic : MonoBehaviour {
 			float y =  o.GetComponent<pointBlockControler> ().point.transform.position.y;
 
 			if (first) {
-				l.Add (new Vector2 (x, 1.4f));
+				outline.Add (new Vector2 (x, 1.4f));
 				first = false;
 			}
 				
-			l.Add (new Vector2 (x, y));
+			outline.Add (new Vector2 (x, y));
 			
 		}
 
-		l.Add (new Vector2 (l [l.Count - 1].x, l [0].y));
+		outline.Add (new Vector2 (outline [outline.Count - 1].x, outline [0].y));
 
-		backgroundGraph.GetComponent<PolygonTester> ().addValues (l.ToArray ());
+		backgroundGraph.GetComponent<PolygonTester> ().addValues (outline.ToArray ());
 
 	}
 
@@ -110,9 +110,9 @@ public class statistic : MonoBehaviour {
 			if (previous != null) {
 				previousy = previous.GetComponent<pointBlockControler> ().point.transform.localPosition.y;
 				currenty = g.GetComponent<pointBlockControler> ().point.transform.localPosition.y;
-				float test = currenty - previousy;
+				float difference = currenty - previousy;
 
-				previous.GetComponent<pointBlockControler> ().point.GetComponent<LineRenderer> ().SetPosition (1, new Vector3 (100, test, -1));
+				previous.GetComponent<pointBlockControler> ().point.GetComponent<LineRenderer> ().SetPosition (1, new Vector3 (100, difference, -1));
 			}
 			previous = g;
 		}
@@ -120,30 +120,30 @@ public class statistic : MonoBehaviour {
 	private void readLastScores(){
 		string scores = PlayerPrefs.GetString ("lastScores");
 		string modes = PlayerPrefs.GetString ("lastModes");
-		string test = string.Empty; 
-		string test2 = string.Empty;
+		string score = string.Empty; 
+		string mode = string.Empty;
 		if (scores.Length > 0) {
 			minValue = 0;
 
 			foreach (char c in scores) {
 				if (c == '-') {
-					if (int.Parse(test) > maxValue) {
-						maxValue = int.Parse (test);
+					if (int.Parse(score) > maxValue) {
+						maxValue = int.Parse (score);
 					}
-					scoresList.Add (int.Parse (test));
-					test = string.Empty;
+					scoresList.Add (int.Parse (score));
+					score = string.Empty;
 				} else {
-					test = test + c;
+					score = score + c;
 				}
 			}
 
 
 			foreach (char c in modes) {
 				if (c == '-') {
-					modesList.Add (test2);
-					test2 = string.Empty;
+					modesList.Add (mode);
+					mode = string.Empty;
 				} else {
-					test2 = test2 + c;
+					mode = mode + c;
 				}
 			}
 		}
@@ -160,14 +160,14 @@ public class statistic : MonoBehaviour {
 		//split lastBattle string
 		List<string> splitAttr = new List<string>();
 
-		string test = string.Empty;
+		string part = string.Empty;
 		if (PlayerPrefs.GetString ("lastBattle").Length > 0) {
 			foreach (char c in PlayerPrefs.GetString ("lastBattle")) {
 				if (c == '|') {
-					splitAttr.Add (test);
-						test = string.Empty;
+					splitAttr.Add (part);
+						part = string.Empty;
 					} else {
-						test = test + c;
+						part = part + c;
 					
 					}
 				
@@ -187,7 +187,7 @@ public class statistic : MonoBehaviour {
 		int numberGames = PlayerPrefs.GetInt ("numberGamesStandard") + PlayerPrefs.GetInt ("numberGamesFast");
 		int numberWinGames = PlayerPrefs.GetInt ("winGamesStandard") + PlayerPrefs.GetInt ("winGamesFast");
 
-		float avgPointsGame = ((float)PlayerPrefs.GetInt ("winGamesFast") + (float)PlayerPrefs.GetInt("winGamesStandard")) /((float)PlayerPrefs.GetInt ("numberGamesStandard") + (float)PlayerPrefs.GetInt ("numberGamesFast"));
+		float avgPointsGame = (float)numberWinGames / numberGames;
 		if (float.IsNaN (avgPointsGame)) {
 			avgPointsGame = 0;
 		}
