@@ -121,7 +121,7 @@ public class gameControler : MonoBehaviour
 			randList.Clear();
 			randList.Add(lastRand);
 			while(true) {
-				rand = UnityEngine.Random.Range(1, sizeDataBase);
+				rand = Random.Range(1, sizeDataBase);
 				if(rand != lastRand) {
 					break;
 				}
@@ -150,8 +150,7 @@ public class gameControler : MonoBehaviour
 	void changeColor(GameObject block)
 	{
 		Image underBlock = block.GetComponent<blockControler>().underBlock.GetComponent<Image>();
-		// A fixed palette of 16 colours; index 0..15 matches Random.Range(0, 16) with its
-		// exclusive upper bound.
+		// A fixed palette of 16 colours, each equally likely.
 		Color32[] tabkolory = {
 		new Color32(243, 66, 53, 255),
 		new Color32(155, 38, 175, 255),
@@ -171,7 +170,7 @@ public class gameControler : MonoBehaviour
 		new Color32(95, 124, 138, 255)
 		};
 
-		int index = Random.Range(0, 16);
+		int index = Random.Range(0, tabkolory.Length);
 		underBlock.color = tabkolory[index];
 	}
 

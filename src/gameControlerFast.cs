@@ -60,7 +60,7 @@ public class gameControlerFast : MonoBehaviour
 			randList.Clear();
 			randList.Add(lastNumber);
 			while(true) {
-				rand = UnityEngine.Random.Range(1, sizeDataBase);
+				rand = Random.Range(1, sizeDataBase);
 				if(rand != lastNumber) {
 					break;
 				}
@@ -108,14 +108,13 @@ public class gameControlerFast : MonoBehaviour
 
 	void addValueBlock()
 	{
-		// The bounds are ±10% of the real count, for example 1 000 000 gives the range 900 000..1
-		// 099 999, since the int max is exclusive.
-		int rango = (int)(firstSubNo * 0.1); // z 10%
-		int rango2 = (int)(firstSubNo * 0.1); // z 10%
-		int minValue = firstSubNo - rango;
-		int maxValue = firstSubNo + rango2;
+		// The bounds are ±10% of the real count, for example 1 000 000 gives the range
+		// 900 000..1 099 999, since the int max is exclusive.
+		int range = (int)(firstSubNo * 0.1); // z 10%
+		int minValue = firstSubNo - range;
+		int maxValue = firstSubNo + range;
 
-		rand = UnityEngine.Random.Range(minValue, maxValue);
+		rand = Random.Range(minValue, maxValue);
 		changeColor(blockValue);
 	}
 
@@ -141,7 +140,7 @@ public class gameControlerFast : MonoBehaviour
 		new Color32(95, 124, 138, 255)
 		};
 
-		int index = Random.Range(0, 16);
+		int index = Random.Range(0, tabkolory.Length);
 		underBlock.color = tabkolory[index];
 	}
 
