@@ -30,12 +30,10 @@ public class DataService
             Debug.Log ("Database written");
         }
 
-        var filepath = dbPath;
-
         // The Create flag lets SQLite make a new empty file when none exists, so the connection
         // opens even if nothing was copied. CreateDB then builds the table on demand. The final
         // false argument tells SQLite4Unity3d not to store DateTime values as ticks.
-        _connection = new SQLiteConnection(filepath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
+        _connection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
 
     }
 
@@ -123,16 +121,14 @@ public class DataService
     /// </summary>
     public int numberRows()
     {
-        var count = _connection.Table<Youtubers>().Where(x => x.Like == 1).Count();
-        return count;
+        return _connection.Table<Youtubers>().Where(x => x.Like == 1).Count();
     }
     /// <summary>
     /// Counts every channel row whether liked or not. After a fresh CreateDB this is 83.
     /// </summary>
     public int countRecords()
     {
-        var cnt = _connection.Table<Youtubers>().Count();
-        return cnt;
+        return _connection.Table<Youtubers>().Count();
     }
 
         /// <summary>
